@@ -1,0 +1,95 @@
+using System;
+using UnityEngine;
+
+/// <summary>
+/// Rescales a GUITexture inset or GUIText font and offset in proportion to screen height, so
+/// layouts authored for 1000px tall stay in proportion.
+/// </summary>
+[Serializable]
+public class ScaleGuiScript : MonoBehaviour
+{
+	private float pixelWidth;
+	private float pixelHeight;
+	private float positionX;
+	private float positionY;
+	private float textSize;
+	private float textX;
+	private float textY;
+	private float screenResolution;
+	private float guiHeightRatio;
+	
+	public ScaleGuiScript()
+	{
+		// Fixed at construction: at 720px tall the ratio is 0.72, so a 200px inset becomes 144px.
+		// Later height changes are not reflected.
+		this.guiHeightRatio = Screen.height * 0.001f;
+	}
+	
+	public virtual void Start()
+	{
+		if (this.gameObject.guiTexture)
+		{
+			this.pixelWidth = this.gameObject.guiTexture.pixelInset.width;
+			this.pixelHeight = this.gameObject.guiTexture.pixelInset.height;
+			this.positionX = this.gameObject.guiTexture.pixelInset.x;
+			this.positionY = this.gameObject.guiTexture.pixelInset.y;
+		}
+		else if (this.gameObject.guiText)
+		{
+			this.textSize = this.gameObject.guiText.fontSize;
+			this.textX = this.gameObject.guiText.pixelOffset.x;
+			this.textY = this.gameObject.guiText.pixelOffset.y;
+		}
+		// Zero forces the first Update to apply scaling.
+		this.screenResolution = 0;
+	}
+	
+	public virtual void Update()
+	{
+		// Authored values are kept, so rescaling multiplies the originals rather than compounding
+		// on each pass.
+		if (this.screenResolution != Screen.width * Screen.height)
+		{
+			if (this.gameObject.guiTexture)
+			{
+				float scaledWidth = this.pixelWidth * this.guiHeightRatio;
+				Rect widthInset = this.gameObject.guiTexture.pixelInset;
+				widthInset.width = scaledWidth;
+				this.gameObject.guiTexture.pixelInset = widthInset;
+				float scaledHeight = this.pixelHeight * this.guiHeightRatio;
+				Rect heightInset = this.gameObject.guiTexture.pixelInset;
+				heightInset.height = scaledHeight;
+				this.gameObject.guiTexture.pixelInset = heightInset;
+				float scaledX = this.positionX * this.guiHeightRatio;
+				Rect xInset = this.gameObject.guiTexture.pixelInset;
+				xInset.x = scaledX;
+				this.gameObject.guiTexture.pixelInset = xInset;
+				float scaledY = this.positionY * this.guiHeightRatio;
+				Rect yInset = this.gameObject.guiTexture.pixelInset;
+				yInset.y = scaledY;
+				this.gameObject.guiTexture.pixelInset = yInset;
+				// Only the texture branch records the resolution; text is rescaled every frame,
+				// from the same stored originals.
+				this.screenResolution = Screen.width * Screen.height;
+			}
+			else if (this.gameObject.guiText)
+			{
+				// Truncation: a 30pt font at ratio 0.72 becomes 21, not 21.6.
+				this.gameObject.guiText.fontSize = (int)(this.textSize * this.guiHeightRatio);
+				float scaledTextX = this.textX * this.guiHeightRatio;
+				Vector2 offsetX = this.gameObject.guiText.pixelOffset;
+				offsetX.x = scaledTextX;
+				this.gameObject.guiText.pixelOffset = offsetX;
+				float scaledTextY = this.textY * this.guiHeightRatio;
+				Vector2 offsetY = this.gameObject.guiText.pixelOffset;
+				offsetY.y = scaledTextY;
+				this.gameObject.guiText.pixelOffset = offsetY;
+			}
+		}
+	}
+	
+	public virtual void Main()
+	{
+	}
+	
+}
