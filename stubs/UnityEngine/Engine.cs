@@ -23,7 +23,7 @@ namespace UnityEngine
 		public static void Frame(GameObject clicked)
 		{
 			Time.deltaTime = step;
-			foreach (var script in Scripts(objects.ToList()))
+			foreach (var script in Scripts(objects))
 			{
 				if (IsShown(script.gameObject) && started.Add(script))
 				{
@@ -39,7 +39,7 @@ namespace UnityEngine
 				}
 				Input.clicked = false;
 			}
-			foreach (var script in Scripts(objects.ToList()))
+			foreach (var script in Scripts(objects))
 			{
 				if (IsShown(script.gameObject) && started.Contains(script))
 				{
@@ -109,7 +109,7 @@ namespace UnityEngine
 		// at the copies. The copy joins the scene at the given place.
 		internal static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
 		{
-			var root = original as GameObject ?? ((Component)original).gameObject;
+			var root = (GameObject)original;
 			var copies = new Dictionary<Object, Object>();
 			foreach (var part in Hierarchy(root))
 			{
@@ -146,7 +146,7 @@ namespace UnityEngine
 			rootCopy.name = root.name + "(Clone)";
 			rootCopy.transform.position = position;
 			rootCopy.transform.rotation = rotation;
-			return copies[original];
+			return rootCopy;
 		}
 
 		private static List<GameObject> Hierarchy(GameObject root)
