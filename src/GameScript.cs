@@ -334,7 +334,7 @@ public class GameScript : UnityEngine.MonoBehaviour
 						UnityEngine.Object.Instantiate(popUpTextObject, new UnityEngine.Vector3(0, 3, -3.8f), UnityEngine.Quaternion.AngleAxis(0, UnityEngine.Vector3.down));
 					}
 				}
-				else if (selectedOrderType == 6)
+				else if (selectedOrderType >= 6)
 				{
 					score += 0;
 					this.audio.PlayOneShot(negitiveC);

@@ -20,8 +20,7 @@ public class ScaleGuiScript : MonoBehaviour
 	
 	public ScaleGuiScript()
 	{
-		// Fixed at construction: at 720px tall the ratio is 0.72, so a 200px inset becomes 144px.
-		// Later height changes are not reflected.
+		// At 720px tall the ratio is 0.72, so a 200px inset becomes 144px.
 		this.guiHeightRatio = Screen.height * 0.001f;
 	}
 	
@@ -50,6 +49,7 @@ public class ScaleGuiScript : MonoBehaviour
 		// on each pass.
 		if (this.screenResolution != Screen.width * Screen.height)
 		{
+			this.guiHeightRatio = Screen.height * 0.001f;
 			if (this.gameObject.guiTexture)
 			{
 				float scaledWidth = this.pixelWidth * this.guiHeightRatio;

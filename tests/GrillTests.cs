@@ -16,6 +16,7 @@ public class GrillTests
 		GameScript.selectedMeatType = "";
 		GameScript.selectedMeatValue = "";
 		GameScript.selectedOrderType = 0;
+		Screen.height = 720;
 		Program.Start();
 	}
 
@@ -163,6 +164,7 @@ public class GrillTests
 	[InlineData("Steak", "Well Done", 5, 20, "positiveA", "PERFECT +20")]
 	[InlineData("Steak", "Burnt", 3, 0, "negitiveB", "YUCK!")]
 	[InlineData("Steak", "Medium", 6, 0, "negitiveC", "YUCK!")]
+	[InlineData("Steak", "Medium", 8, 0, "negitiveC", "YUCK!")]
 	[InlineData("Paddy", "Cooked", 6, 15, "positiveC", "PERFECT +15")]
 	[InlineData("Paddy", "Cooked", 7, 0, "negitiveA", "YUCK!")]
 	[InlineData("Paddy", "Raw", 6, 0, "negitiveB", "YUCK!")]
@@ -253,5 +255,9 @@ public class GrillTests
 		var view = Play("wait 0.1");
 		Assert.Contains("Logo at (0, 0, 0) inset (-72, 216, 144 x 72)", view);
 		Assert.Contains("Grill Label at (0, 0, 0) font 21 offset (36, -28.8)", view);
+		Screen.height = 1000;
+		view = Play("wait 0.1");
+		Assert.Contains("Logo at (0, 0, 0) inset (-100, 300, 200 x 100)", view);
+		Assert.Contains("Grill Label at (0, 0, 0) font 30 offset (50, -40)", view);
 	}
 }
