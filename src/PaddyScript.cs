@@ -105,8 +105,4 @@ public class PaddyScript : MonoBehaviour
 		}
 	}
 	
-	public virtual void Main()
-	{
-	}
-	
 }

@@ -52,8 +52,4 @@ public class PopUpScoreScript : MonoBehaviour
 		}
 	}
 	
-	public virtual void Main()
-	{
-	}
-	
 }

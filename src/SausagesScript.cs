@@ -97,8 +97,4 @@ public class SausagesScript : MonoBehaviour
 		}
 	}
 	
-	public virtual void Main()
-	{
-	}
-	
 }

@@ -88,8 +88,4 @@ public class ScaleGuiScript : MonoBehaviour
 		}
 	}
 	
-	public virtual void Main()
-	{
-	}
-	
 }

@@ -76,8 +76,4 @@ public class ScoreScreenScript : MonoBehaviour
 		}
 	}
 	
-	public virtual void Main()
-	{
-	}
-	
 }

@@ -28,8 +28,4 @@ public class StartGameButtonScript : MonoBehaviour
 		}
 	}
 	
-	public virtual void Main()
-	{
-	}
-	
 }

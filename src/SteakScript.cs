@@ -129,8 +129,4 @@ public class SteakScript : MonoBehaviour
 		}
 	}
 	
-	public virtual void Main()
-	{
-	}
-	
 }
