@@ -87,17 +87,17 @@ public class PaddyScript : MonoBehaviour
 			this.cookingTimer += Time.deltaTime;
 			// Paddy stages: up to 3s raw, over 4s to under 7s cooked, over 7s burnt; between 3s
 			// and 4s the previous stage holds, and at exactly 7s too.
-			if (!(this.cookingTimer > 3))
+			if (this.cookingTimer <= 3)
 			{
 				this.renderer.material.mainTexture = this.raw;
 				this.meatValue = "Raw";
 			}
-			if (!(this.cookingTimer <= 4) && !(this.cookingTimer >= 7))
+			if (this.cookingTimer > 4 && this.cookingTimer < 7)
 			{
 				this.renderer.material.mainTexture = this.done;
 				this.meatValue = "Cooked";
 			}
-			if (!(this.cookingTimer <= 7))
+			if (this.cookingTimer > 7)
 			{
 				this.renderer.material.mainTexture = this.burnt;
 				this.meatValue = "Burnt";

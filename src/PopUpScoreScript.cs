@@ -46,7 +46,7 @@ public class PopUpScoreScript : MonoBehaviour
 		Vector3 textPosition = this.gameObjectText.transform.position;
 		textPosition.z = risenZ;
 		this.gameObjectText.transform.position = textPosition;
-		if (!(this.lifeSpan >= 0))
+		if (this.lifeSpan < 0)
 		{
 			GameObject.Destroy(this.gameObject);
 		}

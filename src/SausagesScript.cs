@@ -79,17 +79,17 @@ public class SausagesScript : MonoBehaviour
 			this.cookingTimer += Time.deltaTime;
 			// Up to 5s raw, over 5s to under 10s cooked, over 10s burnt; at exactly 10s the
 			// earlier stage is kept.
-			if (!(this.cookingTimer > 5))
+			if (this.cookingTimer <= 5)
 			{
 				this.renderer.material.mainTexture = this.raw;
 				this.meatValue = "Raw";
 			}
-			if (!(this.cookingTimer <= 5) && !(this.cookingTimer >= 10))
+			if (this.cookingTimer > 5 && this.cookingTimer < 10)
 			{
 				this.renderer.material.mainTexture = this.done;
 				this.meatValue = "Cooked";
 			}
-			if (!(this.cookingTimer <= 10))
+			if (this.cookingTimer > 10)
 			{
 				this.renderer.material.mainTexture = this.burnt;
 				this.meatValue = "Burnt";

@@ -86,42 +86,42 @@ public class SteakScript : MonoBehaviour
 			// Stages every 3s to 12s, then every 2s: raw up to 3, rare to 6, medium rare to 9,
 			// medium to 12, medium well to 14, well done to 16, over done to 18, burnt after. At
 			// an exact boundary like 6.0 no new branch matches and the previous stage stays.
-			if (!(this.cookingTimer > 3))
+			if (this.cookingTimer <= 3)
 			{
 				this.renderer.material.mainTexture = this.raw;
 				this.meatValue = "Raw";
 			}
-			if (!(this.cookingTimer <= 3) && !(this.cookingTimer >= 6))
+			if (this.cookingTimer > 3 && this.cookingTimer < 6)
 			{
 				this.renderer.material.mainTexture = this.rare;
 				this.meatValue = "Rare";
 			}
-			if (!(this.cookingTimer <= 6) && !(this.cookingTimer >= 9))
+			if (this.cookingTimer > 6 && this.cookingTimer < 9)
 			{
 				this.renderer.material.mainTexture = this.mediumRare;
 				this.meatValue = "Medium Rare";
 			}
-			if (!(this.cookingTimer <= 9) && !(this.cookingTimer >= 12))
+			if (this.cookingTimer > 9 && this.cookingTimer < 12)
 			{
 				this.renderer.material.mainTexture = this.medium;
 				this.meatValue = "Medium";
 			}
-			if (!(this.cookingTimer <= 12) && !(this.cookingTimer >= 14))
+			if (this.cookingTimer > 12 && this.cookingTimer < 14)
 			{
 				this.renderer.material.mainTexture = this.mediumWellDone;
 				this.meatValue = "Medium Well Done";
 			}
-			if (!(this.cookingTimer <= 14) && !(this.cookingTimer >= 16))
+			if (this.cookingTimer > 14 && this.cookingTimer < 16)
 			{
 				this.renderer.material.mainTexture = this.wellDone;
 				this.meatValue = "Well Done";
 			}
-			if (!(this.cookingTimer <= 16) && !(this.cookingTimer >= 18))
+			if (this.cookingTimer > 16 && this.cookingTimer < 18)
 			{
 				this.renderer.material.mainTexture = this.overDone;
 				this.meatValue = "Over Done";
 			}
-			if (!(this.cookingTimer <= 18))
+			if (this.cookingTimer > 18)
 			{
 				this.renderer.material.mainTexture = this.burnt;
 				this.meatValue = "Burnt";
