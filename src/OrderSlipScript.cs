@@ -85,19 +85,15 @@ public class OrderSlipScript : UnityEngine.MonoBehaviour
 
 	public virtual void OrderSlipPosition()
 	{
-		float newPosition;
 		UnityEngine.Vector3 position;
-		float newPositionB;
-		UnityEngine.Vector3 positionB;
 		if (activeOrder)
 		{
 			// The slip slides at 3 units per second toward z 4.04 when active and toward z 5.85
 			// when inactive. It may overshoot a target by one frame's step.
 			if (this.gameObject.transform.position.z > activePosition)
 			{
-				newPosition = this.gameObject.transform.position.z - (UnityEngine.Time.deltaTime * 3);
 				position = this.gameObject.transform.position;
-				position.z = newPosition;
+				position.z -= UnityEngine.Time.deltaTime * 3;
 				this.gameObject.transform.position = position;
 			}
 		}
@@ -105,10 +101,9 @@ public class OrderSlipScript : UnityEngine.MonoBehaviour
 		{
 			if (this.gameObject.transform.position.z < inactivePosition)
 			{
-				newPositionB = this.gameObject.transform.position.z + (UnityEngine.Time.deltaTime * 3);
-				positionB = this.gameObject.transform.position;
-				positionB.z = newPositionB;
-				this.gameObject.transform.position = positionB;
+				position = this.gameObject.transform.position;
+				position.z += UnityEngine.Time.deltaTime * 3;
+				this.gameObject.transform.position = position;
 			}
 		}
 	}

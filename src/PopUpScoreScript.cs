@@ -38,13 +38,11 @@ public class PopUpScoreScript : MonoBehaviour
 		Color textColor = this.gameObjectText.color;
 		// Alpha drops by 1 per second, so fully opaque text is invisible after 1s while the object
 		// lives 2s.
-		float fadedAlpha = this.gameObjectText.color.a - Time.deltaTime / 1f;
-		textColor.a = fadedAlpha;
+		textColor.a -= Time.deltaTime;
 		this.gameObjectText.color = textColor;
 		// Rises 0.5 world units per second along z.
-		float risenZ = this.gameObjectText.transform.position.z + Time.deltaTime / 2f;
 		Vector3 textPosition = this.gameObjectText.transform.position;
-		textPosition.z = risenZ;
+		textPosition.z += Time.deltaTime / 2f;
 		this.gameObjectText.transform.position = textPosition;
 		if (this.lifeSpan < 0)
 		{

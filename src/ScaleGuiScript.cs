@@ -52,21 +52,17 @@ public class ScaleGuiScript : MonoBehaviour
 			this.guiHeightRatio = Screen.height * 0.001f;
 			if (this.gameObject.guiTexture)
 			{
-				float scaledWidth = this.pixelWidth * this.guiHeightRatio;
 				Rect widthInset = this.gameObject.guiTexture.pixelInset;
-				widthInset.width = scaledWidth;
+				widthInset.width = this.pixelWidth * this.guiHeightRatio;
 				this.gameObject.guiTexture.pixelInset = widthInset;
-				float scaledHeight = this.pixelHeight * this.guiHeightRatio;
 				Rect heightInset = this.gameObject.guiTexture.pixelInset;
-				heightInset.height = scaledHeight;
+				heightInset.height = this.pixelHeight * this.guiHeightRatio;
 				this.gameObject.guiTexture.pixelInset = heightInset;
-				float scaledX = this.positionX * this.guiHeightRatio;
 				Rect xInset = this.gameObject.guiTexture.pixelInset;
-				xInset.x = scaledX;
+				xInset.x = this.positionX * this.guiHeightRatio;
 				this.gameObject.guiTexture.pixelInset = xInset;
-				float scaledY = this.positionY * this.guiHeightRatio;
 				Rect yInset = this.gameObject.guiTexture.pixelInset;
-				yInset.y = scaledY;
+				yInset.y = this.positionY * this.guiHeightRatio;
 				this.gameObject.guiTexture.pixelInset = yInset;
 				// Only the texture branch records the resolution; text is rescaled every frame,
 				// from the same stored originals.
@@ -76,13 +72,11 @@ public class ScaleGuiScript : MonoBehaviour
 			{
 				// Truncation: a 30pt font at ratio 0.72 becomes 21, not 21.6.
 				this.gameObject.guiText.fontSize = (int)(this.textSize * this.guiHeightRatio);
-				float scaledTextX = this.textX * this.guiHeightRatio;
 				Vector2 offsetX = this.gameObject.guiText.pixelOffset;
-				offsetX.x = scaledTextX;
+				offsetX.x = this.textX * this.guiHeightRatio;
 				this.gameObject.guiText.pixelOffset = offsetX;
-				float scaledTextY = this.textY * this.guiHeightRatio;
 				Vector2 offsetY = this.gameObject.guiText.pixelOffset;
-				offsetY.y = scaledTextY;
+				offsetY.y = this.textY * this.guiHeightRatio;
 				this.gameObject.guiText.pixelOffset = offsetY;
 			}
 		}
