@@ -3,7 +3,7 @@ public class AddFoodScript : UnityEngine.MonoBehaviour
 {
 	public UnityEngine.GameObject food;
 	private float grillPositionX;
-	private float grillPositionY;
+	private float grillPositionZ;
 
 	public AddFoodScript()
 	{
@@ -27,34 +27,34 @@ public class AddFoodScript : UnityEngine.MonoBehaviour
 			if (GameScript.posOne == "Free")
 			{
 				grillPositionX = -4.5f;
-				grillPositionY = -3;
+				grillPositionZ = -3;
 				GameScript.posOne = "Not Free";
 				GameScript.lastPosFilled = "One";
 			}
 			else if (GameScript.posTwo == "Free")
 			{
 				grillPositionX = -2;
-				grillPositionY = -2;
+				grillPositionZ = -2;
 				GameScript.posTwo = "Not Free";
 				GameScript.lastPosFilled = "Two";
 			}
 			else if (GameScript.posThree == "Free")
 			{
 				grillPositionX = 2;
-				grillPositionY = -3;
+				grillPositionZ = -3;
 				GameScript.posThree = "Not Free";
 				GameScript.lastPosFilled = "Three";
 			}
 			else if (GameScript.posFour == "Free")
 			{
 				grillPositionX = 4.5f;
-				grillPositionY = -2;
+				grillPositionZ = -2;
 				GameScript.posFour = "Not Free";
 				GameScript.lastPosFilled = "Four";
 			}
 			// The new food reads lastPosFilled in its Start, so it must be set before this
 			// Instantiate.
-			UnityEngine.Object.Instantiate(food, new UnityEngine.Vector3(grillPositionX, 1, grillPositionY), quaternion);
+			UnityEngine.Object.Instantiate(food, new UnityEngine.Vector3(grillPositionX, 1, grillPositionZ), quaternion);
 			GameScript.itemsOnBbq++;
 		}
 	}
